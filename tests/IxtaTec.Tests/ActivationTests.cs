@@ -56,6 +56,7 @@ namespace IxtaTec.Tests
                     Assert.Equal(Code, key.GetValue("ActivationCode"));
                     Assert.False(dialog.Visible);
                 }
+                Ui.Flush();
             }
             finally
             {
@@ -104,6 +105,7 @@ namespace IxtaTec.Tests
                 }
                 Assert.Empty(service.WaitForOutbox(1, 2));
             }
+            Ui.Flush();
         }
 
         [Fact]
@@ -117,6 +119,7 @@ namespace IxtaTec.Tests
                 Ui.Click(dialog, "btnEmailCode");
                 Assert.True(Ui.PumpUntil(error));
             }
+            Ui.Flush();
         }
 
         [Fact]

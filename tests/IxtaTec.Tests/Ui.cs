@@ -50,6 +50,19 @@ namespace IxtaTec.Tests
             Call(Get<Control>(form, control), "OnClick", EventArgs.Empty);
         }
 
+        /// <summary>
+        /// Lets the windows of forms that this thread closed go from the display, so that they are
+        /// not taken for the program's.
+        /// </summary>
+        public static void Flush()
+        {
+            for (int i = 0; i < 10; i++)
+            {
+                Application.DoEvents();
+                Thread.Sleep(20);
+            }
+        }
+
         public static string TempFolder()
         {
             string folder = Path.Combine(Path.GetTempPath(), "ixtatec-" + Guid.NewGuid().ToString("N"));
