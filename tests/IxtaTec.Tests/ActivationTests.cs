@@ -56,7 +56,6 @@ namespace IxtaTec.Tests
                     Assert.Equal(Code, key.GetValue("ActivationCode"));
                     Assert.False(dialog.Visible);
                 }
-                Ui.Flush();
             }
             finally
             {
@@ -105,7 +104,6 @@ namespace IxtaTec.Tests
                 }
                 Assert.Empty(service.WaitForOutbox(1, 2));
             }
-            Ui.Flush();
         }
 
         [Fact]
@@ -119,7 +117,6 @@ namespace IxtaTec.Tests
                 Ui.Click(dialog, "btnEmailCode");
                 Assert.True(Ui.PumpUntil(error));
             }
-            Ui.Flush();
         }
 
         [Fact]

@@ -84,7 +84,6 @@ namespace IxtaTec.Tests
                     Ui.Call(form, "frmMain_Paint", form, new PaintEventArgs(g, form.ClientRectangle));
                 }
             }
-            Ui.Flush();
         }
 
         [Fact]
@@ -106,7 +105,6 @@ namespace IxtaTec.Tests
                 Assert.Equal(6 / pixelSize, Ui.Get<float>(form, "DiopterSizePixel"), 2);
                 Assert.Equal(Math.Atan(fieldPixels * pixelSize / 2 / 600) * 200, float.Parse(field.Text), 2);
             }
-            Ui.Flush();
         }
 
         [Fact]
@@ -130,7 +128,6 @@ namespace IxtaTec.Tests
                 Assert.Equal(green.ToArgb(), Ui.Get<SolidBrush>(form, "GreenBrush").Color.ToArgb());
                 Assert.Equal(green.ToArgb(), Ui.Get<Pen>(form, "GreenPen").Color.ToArgb());
             }
-            Ui.Flush();
         }
 
         [Fact]
@@ -149,7 +146,6 @@ namespace IxtaTec.Tests
                 pixelSize = Ui.Get<float>(form, "pixelsize");
                 Ui.Click(form, "btnSaveOptions");
             }
-            Ui.Flush();
             Assert.Contains("IgnoreActivationMailSent:1", File.ReadAllText(Path.Combine(folder, "settings.cfg")));
 
             using (frmMain form = Open(folder))
@@ -163,7 +159,6 @@ namespace IxtaTec.Tests
                 Assert.False(Ui.Get<Panel>(form, "pnlWelcome").Visible);
                 Assert.True(Ui.Get<bool>(form, "IgnoreActivationMailSent"));
             }
-            Ui.Flush();
         }
 
         [Fact]
@@ -176,7 +171,6 @@ namespace IxtaTec.Tests
                 Assert.Equal(100, Ui.Get<NumericUpDown>(form, "numPixelCalibration").Value);
                 Assert.Equal(0.25f, Ui.Get<float>(form, "pixelsize"));
             }
-            Ui.Flush();
         }
     }
 }

@@ -30,6 +30,7 @@ namespace IxtaTec.Tests
 
         public ProgramRun Start()
         {
+            Ui.Flush();
             ProcessStartInfo info = new ProcessStartInfo("mono", "\"" + Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "IxtaTec.exe") + "\"");
             info.UseShellExecute = false;
             info.WorkingDirectory = Folder;

@@ -51,7 +51,7 @@ namespace IxtaTec.Tests
         }
 
         /// <summary>
-        /// Lets the windows of forms that this thread closed go from the display, so that they are
+        /// Lets the windows of forms that the tests closed go from the display, so that they are
         /// not taken for the program's.
         /// </summary>
         public static void Flush()
