@@ -245,6 +245,7 @@ namespace IxtaTec
                     ThisActivation.IgnoreActivationMailSent = IgnoreActivationMailSent;
                     ThisActivation.ShowDialog();
                     IgnoreActivationMailSent = ThisActivation.IgnoreActivationMailSent;
+                    ThisActivation.Dispose();
                     this.Show();
                 }
 

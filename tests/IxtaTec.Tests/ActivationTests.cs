@@ -1,4 +1,5 @@
 using System;
+using System.Diagnostics;
 using System.Drawing;
 using System.IO;
 using System.Threading;
@@ -23,11 +24,35 @@ namespace IxtaTec.Tests
         }
 
         [Fact]
-        public void Trial_MoreThanThirtyDaysWithoutCodeOpensTheActivationDialog()
+        public void Trial_MoreThanThirtyDaysWithoutCodeOpensTheActivationDialogAndTheMailedCodeGoesOn()
         {
-            using (StartExpired(Ui.TempFolder()))
+            // Under a window manager, as on a desktop.
+            Process windowManager = Process.Start(new ProcessStartInfo("openbox") { UseShellExecute = false });
+            try
             {
-                Assert.NotNull(Ui.WaitForWindow("fmrActivate", 30));
+                Thread.Sleep(1000);
+                // Left undisposed, the dialog ended the program when it was finalized, in most runs
+                // but not in all, so the path is taken twice.
+                for (int start = 0; start < 2; start++)
+                    using (ProgramRun run = StartExpired(Ui.TempFolder()))
+                    {
+                        string dialog = Ui.WaitForWindow("fmrActivate", 30);
+                        Assert.NotNull(dialog);
+                        Ui.ClickWindow(dialog, DialogSize, 260, 371);
+                        Ui.Xdotool("type " + Code);
+                        Task<bool> thanked = Ui.AnswerMessage("Activation Successful");
+                        Ui.ClickWindow(dialog, DialogSize, 390, 372);
+                        Assert.True(thanked.Result);
+
+                        Assert.NotNull(Ui.WaitForWindow("IxtaTec", 10));
+                        Thread.Sleep(5000);
+                        Assert.True(run.Running);
+                    }
+            }
+            finally
+            {
+                windowManager.Kill();
+                windowManager.WaitForExit();
             }
         }
 

@@ -42,6 +42,11 @@ namespace IxtaTec.Tests
             return this;
         }
 
+        public bool Running
+        {
+            get { return !process.HasExited; }
+        }
+
         public void Dispose()
         {
             if (!process.HasExited)

@@ -115,6 +115,9 @@ namespace IxtaTec.Tests
                     Xdotool("key --window " + window + " Return");
                     Thread.Sleep(300);
                 }
+                // Under a window manager the box has the focus, so the key goes through the X test
+                // extension, and the box closes before the key is let go.
+                Xdotool("keyup Return");
                 return window != null;
             });
         }
