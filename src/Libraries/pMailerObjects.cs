@@ -75,7 +75,7 @@ namespace Libraries
             }
         }
 
-        [XmlRpcUrl("http://live.pmailer.net/api/1.0/")]
+        [XmlRpcUrl("https://live.pmailer.net/api/1.0/")]
         public interface iPMailer
         {
             #region MESSAGES
@@ -135,7 +135,7 @@ namespace Libraries
             #endregion
 
             #region UPDATE BATCH CONTACTS
-            [XmlRpcMethod("contacts.updatBatch")]
+            [XmlRpcMethod("contacts.updateBatch")]
             XmlRpcStruct UpdateBatchContact(string apikey, XmlRpcStruct updates);
             #endregion
 
@@ -168,7 +168,7 @@ namespace Libraries
 
 
 
-        [XmlRpcUrl("http://live.everlytic.net/api/2.0/xmlrpc")]
+        [XmlRpcUrl("https://live.everlytic.net/api/2.0/xmlrpc")]
         public interface iPMailer2 : IXmlRpcProxy
         {
             [XmlRpcMethod("transactional._mails.CreateTransactionalMail")]
