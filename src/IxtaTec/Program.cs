@@ -69,14 +69,19 @@ namespace IxtaTec
             }
             catch
             {
+                // A failed Windows or elevation check falls back to a plain start; a failure of the program itself is shown.
+                if (AppStarted) throw;
                 RunApp(Args);
             }
             #endregion
 
         }
 
+        static bool AppStarted = false;
+
         static void RunApp(string [] Args)
         {
+            AppStarted = true;
             Application.EnableVisualStyles();
             Application.SetCompatibleTextRenderingDefault(false);
             Application.Run(new frmMain());

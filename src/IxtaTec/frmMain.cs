@@ -284,16 +284,16 @@ namespace IxtaTec
             if (DrawPractitionerHelp)
             {
                 if (GetAspectType() == "Wide")
-                    gfx.DrawImage(Properties.Resources.HESS_practitioner_guidelines_wide, this.Bounds);
+                    gfx.DrawImage(Properties.Resources.HESS_practitioner_guidelines_wide, this.ClientRectangle);
                 else
-                    gfx.DrawImage(Properties.Resources.HESS_practitioner_guidelines_square, this.Bounds);
+                    gfx.DrawImage(Properties.Resources.HESS_practitioner_guidelines_square, this.ClientRectangle);
             }
             else if (ShowPatientInstructions)
             {
                 if (GetAspectType() == "Wide")
-                    gfx.DrawImage(Properties.Resources.HESS_screen_patient_Instructions_wide, this.Bounds);
+                    gfx.DrawImage(Properties.Resources.HESS_screen_patient_Instructions_wide, this.ClientRectangle);
                 else
-                    gfx.DrawImage(Properties.Resources.HESS_screen_patient_Instructions_square, this.Bounds);
+                    gfx.DrawImage(Properties.Resources.HESS_screen_patient_Instructions_square, this.ClientRectangle);
 
             }
             else if (testRunning)
@@ -327,6 +327,7 @@ namespace IxtaTec
 
                 //Right
                 Bitmap bmpright = new Bitmap((int)xRadius * 2, (int)yRadius * 2);
+                gfxleft.Dispose();
                 gfxleft = Graphics.FromImage(bmpright);
                 gfxleft.Clear(Color.White);
                 gfxleft.SmoothingMode = System.Drawing.Drawing2D.SmoothingMode.AntiAlias;
@@ -344,13 +345,16 @@ namespace IxtaTec
                 gfx.DrawImage(bmpright, FitImageInBox(RightResultBounds, bmpright, 1));
                 gfx.DrawRectangles(BorderPen, new RectangleF[] { FitImageInBox(RightResultBounds, bmpright, 1) });
                 DrawResultData(gfx, 1);
+                gfxleft.Dispose();
+                bmpleft.Dispose();
+                bmpright.Dispose();
             }
             else
             {
                 if (GetAspectType() == "Wide")
-                    gfx.DrawImage(Properties.Resources.HESS_Backgrounds_wide, this.Bounds);
+                    gfx.DrawImage(Properties.Resources.HESS_Backgrounds_wide, this.ClientRectangle);
                 else
-                    gfx.DrawImage(Properties.Resources.HESS_Backgrounds_square, this.Bounds);
+                    gfx.DrawImage(Properties.Resources.HESS_Backgrounds_square, this.ClientRectangle);
 
             }
 
@@ -391,8 +395,8 @@ namespace IxtaTec
             {
                 // Makes the marker relative to the form centre, the same origin the paint handler
                 // translates to while the test runs.
-                markerX = e.X - (this.Bounds.Left + this.Bounds.Width / 2);
-                markerY = e.Y - (this.Bounds.Top + this.Bounds.Height / 2);
+                markerX = e.X - this.Bounds.Width / 2;
+                markerY = e.Y - this.Bounds.Height / 2;
             }
 
             this.Invalidate();
@@ -976,7 +980,7 @@ namespace IxtaTec
                 DataRect = RightResultDataBounds;
             }
             // Too little room for a row, and rowsPerPage would be 0 in the division below.
-            if (DataRect.Height < 10) return;
+            if (DataRect.Height < cellHeight) return;
 
             // Rows per column are capped at the 9 points of a 3×3 grid, and columns are rounded
             // up. For example, a 100 px high area gives 4 rows and 9/4 = 2.25, so 3 columns.

@@ -28,12 +28,13 @@ namespace IxtaTec.Tests
         }
 
         /// <summary>
-        /// Moves the marker to the current target, off by (dx, dy) pixels, and clicks.
+        /// Moves the marker to the current target, off by (dx, dy) pixels, and clicks. The mouse
+        /// events carry client coordinates.
         /// </summary>
         static void ClickNearTarget(frmMain form, int dx, int dy)
         {
-            int x = form.Bounds.Left + form.Bounds.Width / 2 + (int)Ui.Get<float>(form, "xTargetPos") + dx;
-            int y = form.Bounds.Top + form.Bounds.Height / 2 + (int)Ui.Get<float>(form, "yTargetPos") + dy;
+            int x = form.Width / 2 + (int)Ui.Get<float>(form, "xTargetPos") + dx;
+            int y = form.Height / 2 + (int)Ui.Get<float>(form, "yTargetPos") + dy;
             MouseEventArgs e = new MouseEventArgs(MouseButtons.Left, 1, x, y, 0);
             Ui.Call(form, "OnMouseMove", e);
             Ui.Call(form, "OnMouseClick", e);
@@ -44,6 +45,12 @@ namespace IxtaTec.Tests
         {
             using (frmMain form = Open(Ui.TempFolder()))
             {
+                // A window away from the screen's top-left corner, as on a second screen.
+                form.WindowState = FormWindowState.Normal;
+                form.Bounds = new Rectangle(200, 150, 1000, 800);
+                Application.DoEvents();
+                Assert.Equal(200, form.Left);
+
                 Ui.Get<ToolStripButton>(form, "tbtnStart").PerformClick();
                 Assert.True(Ui.Get<PictureBox>(form, "pbStartTest").Visible);
                 Assert.False(Ui.Get<ToolStrip>(form, "tsTop").Visible);
