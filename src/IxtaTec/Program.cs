@@ -43,19 +43,19 @@ namespace IxtaTec
                                     break;
                                 case TOKEN_ELEVATION_TYPE.TokenElevationTypeLimited:
                                     
-                                    string Table = "";
+                                    string ArgumentLine = "";
 
                                     foreach (string arg in Args)
                                     {
-                                        if (Table != "")
-                                            Table += " ";
-                                        Table += arg;
+                                        if (ArgumentLine != "")
+                                            ArgumentLine += " ";
+                                        ArgumentLine += arg;
                                     }
 
                                     System.Diagnostics.ProcessStartInfo proc = new System.Diagnostics.ProcessStartInfo();
                                     proc.Verb = "runas";
                                     proc.FileName = Application.ExecutablePath;
-                                    proc.Arguments = Table;
+                                    proc.Arguments = ArgumentLine;
                                     System.Diagnostics.Process.Start(proc);
                                     Application.Exit();
                                     break;
