@@ -608,27 +608,27 @@ namespace IxtaTec
 
         /// <summary>
         /// Scales the image by the smaller of the two ratios so it fits both dimensions, then
-        /// centres it. Here ratioX holds the height ratio and ratioY the width ratio. The chosen
-        /// ratio and offset are kept per eye for mapping the mouse in drawLabelInfo.
+        /// centres it. The chosen ratio and offset are kept per eye for mapping the mouse in
+        /// drawLabelInfo.
         /// </summary>
         RectangleF FitImageInBox(Rectangle ParentBounds, Image img, int eyeIndex)
         {
             RectangleF Result = new RectangleF();
 
-            float ratioX = (float)ParentBounds.Height / img.Height;
-            float ratioY = (float)ParentBounds.Width / img.Width;
+            float ratioY = (float)ParentBounds.Height / img.Height;
+            float ratioX = (float)ParentBounds.Width / img.Width;
 
-            if (ratioX < ratioY) // Yaxis is the Limiting dism
-            {
-                Result.Width = img.Width * ratioX;
-                Result.Height = img.Height * ratioX;
-                if (eyeIndex == 0) leftRatio = ratioX; else rightRatio = ratioX;
-            }
-            else
+            if (ratioY < ratioX) // Y axis is the limiting dimension
             {
                 Result.Width = img.Width * ratioY;
                 Result.Height = img.Height * ratioY;
                 if (eyeIndex == 0) leftRatio = ratioY; else rightRatio = ratioY;
+            }
+            else
+            {
+                Result.Width = img.Width * ratioX;
+                Result.Height = img.Height * ratioX;
+                if (eyeIndex == 0) leftRatio = ratioX; else rightRatio = ratioX;
             }
 
             Result.X = ParentBounds.X + ((ParentBounds.Width - Result.Width) / 2);
