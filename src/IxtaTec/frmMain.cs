@@ -506,7 +506,7 @@ namespace IxtaTec
         string GetAspectType()
         {
             string result = "Wide";
-            double aspectRatio = (double)this.Width / (double)this.Height;
+            double aspectRatio = (double)this.Width / this.Height;
             // For example, 1016×734 is 1.38 and "Square", while 1920×1080 is 1.78 and "Wide".
             if (aspectRatio < 1.4) result = "Square";
             return result;
@@ -779,8 +779,6 @@ namespace IxtaTec
 
         void drawLabelInfo(Graphics gfx, int eyeIndex)
         {
-            bool drawit = false;
-            if ((mousePosX < this.Width / 2 && eyeIndex == 0) || (mousePosX > this.Width / 2 && eyeIndex == 1)) drawit = true;
             for (int i = 0; i < dimY; i++)
             {
                 for (int j = 0; j < dimX; j++)
@@ -952,15 +950,9 @@ namespace IxtaTec
         PointF translatePoint(float xval, float yval)
         {
             float yd, xd; //the final value returned
-            float d = (float)Math.Sqrt((yval * yval) + (xval * xval)); //the cirtular distance from the origin in the display
-            float r = (float)Math.Sqrt((d * d) + (pixelmondistance * pixelmondistance)); // the radical distance from the focal pojnt of the eye
+            float d = (float)Math.Sqrt((yval * yval) + (xval * xval)); //the circular distance from the origin in the display
+            float r = (float)Math.Sqrt((d * d) + (pixelmondistance * pixelmondistance)); // the radial distance from the focal point of the eye
             float k = r / pixelmondistance; //Amount to scale r-distance by
-            float nr = r * k;
-            float ny = d * k;
-            float sx = xval / Math.Abs(xval);
-            if (xval == 0) sx = 1;
-            float sy = yval / d;
-            float yAngle = (float)Math.Asin(sy); //angle of theta made by {d,-d} to the x-axis. this will be negated for {d,d} and {-d,d}
             //Find co-ords on the eye
             yd = (float)Math.Round(yval * k, 2);
             xd = (float)Math.Round(xval * k, 2);
