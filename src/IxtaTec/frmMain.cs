@@ -1015,36 +1015,36 @@ namespace IxtaTec
                     // For example, a marker 50.8 px right of its target at 25.4 px/dioptre reads
                     // "2.0 eso" for eye 0 and "2.0 exo" for eye 1. Screen y grows downward, so a
                     // positive vertical deviation (marker below the target) reads "hypo".
-                    float xvertdise = curtestoffset.xVal - curtestoffset.xIdealVal;
-                    float yvertdise = curtestoffset.yVal - curtestoffset.yIdealVal;
+                    float xDeviation = curtestoffset.xVal - curtestoffset.xIdealVal;
+                    float yDeviation = curtestoffset.yVal - curtestoffset.yIdealVal;
 
-                    string resultsoundx = "";
+                    string deviationText = "";
 
-                    if (!float.IsInfinity(xvertdise) && !float.IsNaN(xvertdise))
+                    if (!float.IsInfinity(xDeviation) && !float.IsNaN(xDeviation))
                     {
-                        xvertdise = xvertdise / DiopterSizePixel;
-                        resultsoundx += Math.Abs(xvertdise).ToString("0.0");
-                        if (xvertdise >= 0)
-                            if (eyeIndex == 0) resultsoundx += " eso";
-                            else resultsoundx += " exo";
+                        xDeviation = xDeviation / DiopterSizePixel;
+                        deviationText += Math.Abs(xDeviation).ToString("0.0");
+                        if (xDeviation >= 0)
+                            if (eyeIndex == 0) deviationText += " eso";
+                            else deviationText += " exo";
                         else
-                            if (eyeIndex == 0) resultsoundx += " exo";
-                        else resultsoundx += " eso";
+                            if (eyeIndex == 0) deviationText += " exo";
+                        else deviationText += " eso";
                     }
 
-                    if (!float.IsInfinity(yvertdise) && !float.IsNaN(yvertdise))
+                    if (!float.IsInfinity(yDeviation) && !float.IsNaN(yDeviation))
                     {
-                        if (resultsoundx != "") resultsoundx += ", ";
+                        if (deviationText != "") deviationText += ", ";
 
 
-                        yvertdise = yvertdise / DiopterSizePixel;
-                        resultsoundx += Math.Abs(yvertdise).ToString("0.0");
-                        if (yvertdise >= 0)
-                            resultsoundx += " hypo";
-                        else resultsoundx += " hyper";
+                        yDeviation = yDeviation / DiopterSizePixel;
+                        deviationText += Math.Abs(yDeviation).ToString("0.0");
+                        if (yDeviation >= 0)
+                            deviationText += " hypo";
+                        else deviationText += " hyper";
                     }
 
-                    gfx.DrawString(resultsoundx, resultvalueFont, Brushes.Black, curx + 85, cury + padding);
+                    gfx.DrawString(deviationText, resultvalueFont, Brushes.Black, curx + 85, cury + padding);
 
                     cury += cellHeight;
                     // Starts a new column when the next cell would pass the bottom. Drawing stops
