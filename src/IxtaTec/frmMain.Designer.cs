@@ -613,7 +613,7 @@ namespace IxtaTec
             this.chkShowWelcome.Size = new System.Drawing.Size(15, 14);
             this.chkShowWelcome.TabIndex = 1;
             this.chkShowWelcome.UseVisualStyleBackColor = false;
-            this.chkShowWelcome.CheckedChanged += new System.EventHandler(this.chkDontShowWelcome_CheckedChanged);
+            this.chkShowWelcome.CheckedChanged += new System.EventHandler(this.chkShowWelcome_CheckedChanged);
             // 
             // pictureBox2
             // 

@@ -491,7 +491,7 @@ namespace IxtaTec
             ApplyOptions();
         }
 
-        private void chkDontShowWelcome_CheckedChanged(object sender, EventArgs e)
+        private void chkShowWelcome_CheckedChanged(object sender, EventArgs e)
         {
             SaveSettings();
         }
