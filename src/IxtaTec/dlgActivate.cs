@@ -182,7 +182,7 @@ namespace IxtaTec
         {
             if (!IgnoreActivationMailSent)
             {
-                Thread x = new Thread(new ThreadStart(SendIngoreActivationMail));
+                Thread x = new Thread(new ThreadStart(SendIgnoreActivationMail));
                 x.Start();
                 this.IgnoreActivationMailSent = true;
             }
@@ -198,24 +198,24 @@ namespace IxtaTec
         private event VoidDelegate mailsendfailed;
         private event VoidDelegate mailsendcompleted;
 
-        private void SendIngoreActivationMail()
+        private void SendIgnoreActivationMail()
         {
             try
             {
 
-                string Receipient = "sales@northwind-optical.example";
-                string ReceipientName = "Sales";
+                string Recipient = "sales@northwind-optical.example";
+                string RecipientName = "Sales";
 
                 string Subject = "IxtaTec ignore activation";
 
                 string TextBody = "Hi there,\n\nThe client " + Environment.MachineName + " ignored the free activation code";
                 string HTMLBody = "Hi there,<br><br>The client " + Environment.MachineName + " ignored the free activation code";
 
-                pMailer.SendTransactionalMail("sales@northwind-optical.example", "Northwind Optical", Receipient, ReceipientName, Subject, TextBody, HTMLBody, "IxtaTec.DO");
+                pMailer.SendTransactionalMail("sales@northwind-optical.example", "Northwind Optical", Recipient, RecipientName, Subject, TextBody, HTMLBody, "IxtaTec.DO");
 
                
             }
-            catch (Exception Exc)
+            catch
             {
                 // send did not go well.
             }
@@ -227,9 +227,9 @@ namespace IxtaTec
 
             try
             {
-                string Receipient = (string)email;
+                string Recipient = (string)email;
 
-                myAuthService.SENDHESSEMAIL("YOUR_AUTH_SERVICE_KEY", Receipient);
+                myAuthService.SENDHESSEMAIL("YOUR_AUTH_SERVICE_KEY", Recipient);
 
                 string HTMLBody = "<font face='Arial' size='4'><p> Hi there </p>" +
                                  "<br><p> Thank you for activating the Bluefield Vision Care HESS EOM test. " +
@@ -245,18 +245,18 @@ namespace IxtaTec
                                   "The Bluefield Vision Care support centre";
 
 
-                string GUID = pMailer.SendTransactionalMail("sales@northwind-optical.example", "Northwind Optical", Receipient, "", "Thank you for activating IxtaTec", TextBody, HTMLBody, "IxtaTec");
+                pMailer.SendTransactionalMail("sales@northwind-optical.example", "Northwind Optical", Recipient, "", "Thank you for activating IxtaTec", TextBody, HTMLBody, "IxtaTec");
                 
 
-                string TextBody2 = "Activation mail requested for " + Receipient;
+                string TextBody2 = "Activation mail requested for " + Recipient;
 
-                string GUID2 = pMailer.SendTransactionalMail("sales@northwind-optical.example", "Northwind Optical", "sales@northwind-optical.example", "Sales", "IxtaTec activation request", TextBody2, "", "IxtaTec.DO");
+                pMailer.SendTransactionalMail("sales@northwind-optical.example", "Northwind Optical", "sales@northwind-optical.example", "Sales", "IxtaTec activation request", TextBody2, "", "IxtaTec.DO");
 
               
                 if (this.mailsendcompleted != null)
                     this.mailsendcompleted();
             }
-            catch (Exception Exc)
+            catch
             {
                 // send did not go well.
 
